@@ -1,10 +1,6 @@
 namespace ASP
 {
-    using Eldalor.Core.Infrastructure.Model;
-    using Eldalor.Core.Rbac.Model;
-    using Eldalor.Core.Utility;
     using Eldalor.Framework.Infrastructure;
-    using Eldalor.Framework.Infrastructure.WorkFlow;
     using Eldalor.Model;
     using Manage.Web.Controllers.B2B;
     using Newtonsoft.Json;
@@ -17,16 +13,13 @@ namespace ASP
     using System.Web;
     using System.Web.Configuration;
     using System.Web.Helpers;
-    using System.Web.Http;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using Webdiyer.WebControls.Mvc;
     
     #line 1 "..\..\Views\Customer\Index.cshtml"
     
@@ -34,49 +27,41 @@ namespace ASP
     #line hidden
     
     #line 2 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.AspNet.Mvc;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Core.Extensions;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Core.Infrastructure.Domain;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Core.Rbac.Domain;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Core.Constants;
     
     #line default
     #line hidden
     
     #line 7 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Core.Utility;
     
     #line default
     #line hidden
     
     #line 8 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Framework.Core.Util;
     
     #line default
     #line hidden
     
     #line 9 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Core.MataData;
     
     #line default
     #line hidden
@@ -94,7 +79,6 @@ namespace ASP
     #line hidden
     
     #line 12 "..\..\Views\Customer\Index.cshtml"
-    using Eldalor.Model.Infrastructure;
     
     #line default
     #line hidden
@@ -112,7 +96,6 @@ namespace ASP
     #line hidden
     
     #line 15 "..\..\Views\Customer\Index.cshtml"
-    using Webdiyer.WebControls.Mvc;
     
     #line default
     #line hidden
@@ -137,7 +120,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
