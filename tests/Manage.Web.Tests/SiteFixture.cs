@@ -82,6 +82,28 @@ public sealed class SiteFixture : IAsyncLifetime
         return (page, errors);
     }
 
+    /// <summary>Clicks the opener and waits until the dialog holding selector has faded in.</summary>
+    public async Task OpenDialog(IPage page, string opener, string selector)
+    {
+        await page.ClickAsync(opener);
+        await page.WaitForSelectorAsync(selector, new WaitForSelectorOptions { Visible = true });
+        await Task.Delay(600);
+    }
+
+    /// <summary>The text of the layer message or dialog that the page shows next.</summary>
+    public async Task<string> LayerText(IPage page)
+    {
+        await page.WaitForSelectorAsync(".layui-layer-content", new WaitForSelectorOptions { Visible = true });
+        return await page.EvaluateExpressionAsync<string>("$('.layui-layer-content:last').text()");
+    }
+
+    /// <summary>Clicks the first button of the layer dialog and waits until the dialog and its shade are gone.</summary>
+    public async Task ConfirmLayer(IPage page)
+    {
+        await page.ClickAsync(".layui-layer-btn0");
+        await page.WaitForFunctionAsync("() => $('.layui-layer-dialog, .layui-layer-shade').length === 0");
+    }
+
     public async Task<string> Post(string path, params (string Name, string Value)[] form)
     {
         var content = new FormUrlEncodedContent(form.Select(f => new KeyValuePair<string, string>(f.Name, f.Value)));
