@@ -82,9 +82,10 @@ public sealed class SiteFixture : IAsyncLifetime
         return (page, errors);
     }
 
-    /// <summary>Clicks the opener and waits until the dialog holding selector has faded in.</summary>
+    /// <summary>Once no dialog is fading out, clicks the opener and waits until the dialog holding selector has faded in.</summary>
     public async Task OpenDialog(IPage page, string opener, string selector)
     {
+        await page.WaitForFunctionAsync("() => $('.modal-backdrop').length === 0");
         await page.ClickAsync(opener);
         await page.WaitForSelectorAsync(selector, new WaitForSelectorOptions { Visible = true });
         await Task.Delay(600);
