@@ -101,6 +101,8 @@ public sealed class SiteFixture : IAsyncLifetime
     /// <summary>Clicks the first button of the layer dialog and waits until the dialog and its shade are gone.</summary>
     public async Task ConfirmLayer(IPage page)
     {
+        await page.WaitForSelectorAsync(".layui-layer-btn0", new WaitForSelectorOptions { Visible = true });
+        await Task.Delay(300); // the layer's opening animation
         await page.ClickAsync(".layui-layer-btn0");
         await page.WaitForFunctionAsync("() => $('.layui-layer-dialog, .layui-layer-shade').length === 0");
     }
