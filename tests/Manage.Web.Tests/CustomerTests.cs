@@ -19,6 +19,18 @@ public class CustomerTests
             "$('.grid-panel tbody td[data-field=CompanyName]').map(function () { return $(this).text(); }).get()");
     }
 
+    private async Task<(IPage Page, List<string> Errors)> OpenCustomers()
+    {
+        var (page, errors) = await site.OpenStartPage();
+        await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync("a[href='/Customer/Index']"));
+        return (page, errors);
+    }
+
+    private static Task Tick(IPage page, string name)
+    {
+        return page.EvaluateExpressionAsync($"$('.grid-panel td:contains({name})').closest('tr').find('input[name=CompanyId]').click()");
+    }
+
     /// <summary>Types the date into the datebox, lets its calendar follow, and takes it with Enter.</summary>
     private static async Task PickDate(IPage page, string datebox, string date)
     {
@@ -40,5 +52,62 @@ public class CustomerTests
         await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync("#btnSearch"));
 
         Assert.Equal(new[] { "北方机械制造厂", "南海贸易公司" }, await Names(page));
+    }
+
+    [Fact]
+    public async Task CompanyNameOpensTheCustomer()
+    {
+        var (page, errors) = await OpenCustomers();
+        await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync(".editbutton"));
+        Assert.Contains("/customer/ViewWindow?ids=", page.Url);
+        Assert.Equal("华东电子有限公司", await page.EvaluateExpressionAsync<string>("$('#CompanyName').text()"));
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public async Task CopyOfTheRowMovedToWithTheArrowKeyIsSavedUnderItsNewName()
+    {
+        var (page, errors) = await OpenCustomers();
+        await page.ClickAsync(".grid-panel tbody tr:first-child td[data-field=CreateTime]");
+        await page.Keyboard.PressAsync("ArrowDown");
+        await page.ClickAsync("#btnCopyCustomer");
+        await site.WaitForLayer(page, ".layui-layer input[name=CompanyName]");
+        Assert.Equal("北方机械制造厂", await page.EvaluateExpressionAsync<string>("$('.layui-layer input[name=CompanyName]').val()"));
+
+        await page.EvaluateExpressionAsync("$('.layui-layer input[name=CompanyName]').val('北方机械制造二厂')");
+        await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync(".layui-layer button[type=submit]"));
+        Assert.Contains("北方机械制造厂", await Names(page));
+        Assert.Contains("北方机械制造二厂", await Names(page));
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public async Task TickedCustomersAreAssignedToTheChosenUser()
+    {
+        var (page, errors) = await OpenCustomers();
+        await page.ClickAsync("#btnAssignCustToUser");
+        Assert.Equal("请先勾选要分配的客户", await site.LayerText(page));
+        await site.ConfirmLayer(page);
+
+        await Tick(page, "华东电子有限公司");
+        await Tick(page, "南海贸易公司");
+        await page.ClickAsync("#btnAssignCustToUser");
+        await site.WaitForLayer(page, ".layui-layer select");
+        await page.SelectAsync(".layui-layer select", "王强");
+        await Task.WhenAll(page.WaitForNavigationAsync(), site.ConfirmLayer(page));
+        Assert.Equal(new[] { "王强", "王强" }, await page.EvaluateExpressionAsync<string[]>(
+            "$('.grid-panel td:contains(华东电子有限公司), .grid-panel td:contains(南海贸易公司)').next().map(function () { return $(this).text(); }).get()"));
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public async Task TickedCustomerIsDeletedOnceConfirmed()
+    {
+        var (page, errors) = await OpenCustomers();
+        await Tick(page, "西部云计算中心");
+        await page.ClickAsync("#myOnclickBtnWithString");
+        await Task.WhenAll(page.WaitForNavigationAsync(), site.ConfirmLayer(page));
+        Assert.DoesNotContain("西部云计算中心", await Names(page));
+        Assert.Empty(errors);
     }
 }

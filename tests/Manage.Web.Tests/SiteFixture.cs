@@ -87,8 +87,7 @@ public sealed class SiteFixture : IAsyncLifetime
     {
         await page.WaitForFunctionAsync("() => $('.modal-backdrop').length === 0");
         await page.ClickAsync(opener);
-        await page.WaitForSelectorAsync(selector, new WaitForSelectorOptions { Visible = true });
-        await Task.Delay(600);
+        await WaitForLayer(page, selector);
     }
 
     /// <summary>The text of the layer message or dialog that the page shows next.</summary>
@@ -98,11 +97,17 @@ public sealed class SiteFixture : IAsyncLifetime
         return await page.EvaluateExpressionAsync<string>("$('.layui-layer-content:last').text()");
     }
 
+    /// <summary>Waits until selector shows in a layer or dialog that has finished its opening animation.</summary>
+    public async Task WaitForLayer(IPage page, string selector)
+    {
+        await page.WaitForSelectorAsync(selector, new WaitForSelectorOptions { Visible = true });
+        await Task.Delay(400);
+    }
+
     /// <summary>Clicks the first button of the layer dialog and waits until the dialog and its shade are gone.</summary>
     public async Task ConfirmLayer(IPage page)
     {
-        await page.WaitForSelectorAsync(".layui-layer-btn0", new WaitForSelectorOptions { Visible = true });
-        await Task.Delay(300); // the layer's opening animation
+        await WaitForLayer(page, ".layui-layer-btn0");
         await page.ClickAsync(".layui-layer-btn0");
         await page.WaitForFunctionAsync("() => $('.layui-layer-dialog, .layui-layer-shade').length === 0");
     }

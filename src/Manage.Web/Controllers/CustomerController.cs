@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Web.Mvc;
+using System.Web.Routing;
 using Eldalor.Framework.Infrastructure;
 using Eldalor.Model;
 using Manage.Model.Commons;
@@ -13,6 +14,13 @@ namespace Manage.Web.Controllers.B2B
         private const string RuleStore = "rules";
         private const string TaskStore = "tasks";
         private readonly CompanyInfoService companies = new CompanyInfoService();
+
+        /// <summary>The pages call this controller as /customer/…: its views are looked up under the folder's own name.</summary>
+        protected override void Initialize(RequestContext requestContext)
+        {
+            requestContext.RouteData.Values["controller"] = "Customer";
+            base.Initialize(requestContext);
+        }
 
         public ActionResult Index([Bind(Prefix = "CustomerModel")] CustomerModel search)
         {
