@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web.Hosting;
 using Newtonsoft.Json;
 
@@ -27,6 +28,12 @@ namespace Manage.Web
                     ? JsonConvert.DeserializeObject<List<T>>(File.ReadAllText(path))
                     : new List<T>();
             }
+        }
+
+        /// <summary>The id after the largest in items, 1 for none.</summary>
+        public static int NextId<T>(List<T> items, Func<T, int> id)
+        {
+            return items.Count == 0 ? 1 : items.Max(id) + 1;
         }
 
         /// <summary>Loads the list, lets change alter it and writes it back, as one step.</summary>

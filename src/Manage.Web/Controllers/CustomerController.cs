@@ -166,7 +166,7 @@ namespace Manage.Web.Controllers.B2B
                 var index = list.FindIndex(x => id(x) == id(item));
                 if (!update)
                 {
-                    setId(item, list.Count == 0 ? 1 : list.Max(id) + 1);
+                    setId(item, JsonStore.NextId(list, id));
                     list.Add(item);
                 }
                 else if (index < 0)

@@ -13,13 +13,13 @@ namespace Manage.Web.Controllers
         {
             item.ResourceId = JsonStore.Change<Resource, int>("resources", list =>
             {
-                var resource = new Resource { Id = list.Count == 0 ? 1 : list.Max(r => r.Id) + 1, Name = resourceName };
+                var resource = new Resource { Id = JsonStore.NextId(list, r => r.Id), Name = resourceName };
                 list.Add(resource);
                 return resource.Id;
             });
             JsonStore.Change<ResourceItem, bool>("resourceItems", list =>
             {
-                item.Id = list.Count == 0 ? 1 : list.Max(i => i.Id) + 1;
+                item.Id = JsonStore.NextId(list, i => i.Id);
                 list.Add(item);
                 return true;
             });

@@ -28,7 +28,7 @@ namespace Eldalor.Framework.Infrastructure
         {
             JsonStore.Change<CompanyInfo, bool>(Store, list =>
             {
-                company.Id = list.Count == 0 ? 1 : list.Max(c => c.Id) + 1;
+                company.Id = JsonStore.NextId(list, c => c.Id);
                 company.CreateTime = DateTime.Now;
                 list.Add(company);
                 return true;
