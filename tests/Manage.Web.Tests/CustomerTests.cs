@@ -94,7 +94,7 @@ public class CustomerTests
         await page.ClickAsync("#btnAssignCustToUser");
         await site.WaitForLayer(page, ".layui-layer select");
         await page.SelectAsync(".layui-layer select", "王强");
-        await Task.WhenAll(page.WaitForNavigationAsync(), site.ConfirmLayer(page));
+        await site.ConfirmLayer(page, reloads: true);
         Assert.Equal(new[] { "王强", "王强" }, await page.EvaluateExpressionAsync<string[]>(
             "$('.grid-panel td:contains(华东电子有限公司), .grid-panel td:contains(南海贸易公司)').next().map(function () { return $(this).text(); }).get()"));
         Assert.Empty(errors);
@@ -106,7 +106,7 @@ public class CustomerTests
         var (page, errors) = await OpenCustomers();
         await Tick(page, "西部云计算中心");
         await page.ClickAsync("#myOnclickBtnWithString");
-        await Task.WhenAll(page.WaitForNavigationAsync(), site.ConfirmLayer(page));
+        await site.ConfirmLayer(page, reloads: true);
         Assert.DoesNotContain("西部云计算中心", await Names(page));
         Assert.Empty(errors);
     }

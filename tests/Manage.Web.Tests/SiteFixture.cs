@@ -104,12 +104,17 @@ public sealed class SiteFixture : IAsyncLifetime
         await Task.Delay(400);
     }
 
-    /// <summary>Clicks the first button of the layer dialog and waits until the dialog and its shade are gone.</summary>
-    public async Task ConfirmLayer(IPage page)
+    /// <summary>
+    /// Clicks the first button of the layer dialog and waits until the dialog and its shade are gone,
+    /// or, where the click reloads the page, until it has reloaded.
+    /// </summary>
+    public async Task ConfirmLayer(IPage page, bool reloads = false)
     {
         await WaitForLayer(page, ".layui-layer-btn0");
+        var reload = reloads ? page.WaitForNavigationAsync() : null;
         await page.ClickAsync(".layui-layer-btn0");
-        await page.WaitForFunctionAsync("() => $('.layui-layer-dialog, .layui-layer-shade').length === 0");
+        if (reloads) await reload;
+        else await page.WaitForFunctionAsync("() => $('.layui-layer-dialog, .layui-layer-shade').length === 0");
     }
 
     public async Task<string> Post(string path, params (string Name, string Value)[] form)
