@@ -101,6 +101,8 @@ public sealed class SiteFixture : IAsyncLifetime
     public async Task WaitForLayer(IPage page, string selector)
     {
         await page.WaitForSelectorAsync(selector, new WaitForSelectorOptions { Visible = true });
+        await page.WaitForFunctionAsync(
+            "() => document.getAnimations().every(a => a.playState !== 'running' || a.effect.getComputedTiming().iterations === Infinity)");
         await Task.Delay(400);
     }
 
