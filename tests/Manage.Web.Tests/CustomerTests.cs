@@ -42,8 +42,7 @@ public class CustomerTests
     [Fact]
     public async Task StartPageLeadsToTheCustomerListWhichADateRangeNarrows()
     {
-        var (page, _) = await site.OpenStartPage();
-        await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync("a[href='/Customer/Index']"));
+        var (page, _) = await OpenCustomers();
         Assert.Contains("北方机械制造厂", await Names(page));
         Assert.Contains("华东电子有限公司", await Names(page));
 
