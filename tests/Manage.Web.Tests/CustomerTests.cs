@@ -71,6 +71,12 @@ public class CustomerTests
         await page.Keyboard.PressAsync("ArrowDown");
         await page.ClickAsync("#btnCopyCustomer");
         await site.WaitForLayer(page, ".layui-layer input[name=CompanyName]");
+        await page.ClickAsync(".layui-layer .layui-layer-close");
+        await page.WaitForFunctionAsync("() => $('.layui-layer, .layui-layer-shade').length === 0");
+        Assert.Equal(0, await page.EvaluateExpressionAsync<int>("$('input[name=CompanyName]:visible').length"));
+
+        await page.ClickAsync("#btnCopyCustomer");
+        await site.WaitForLayer(page, ".layui-layer input[name=CompanyName]");
         Assert.Equal("北方机械制造厂", await page.EvaluateExpressionAsync<string>("$('.layui-layer input[name=CompanyName]').val()"));
 
         await page.EvaluateExpressionAsync("$('.layui-layer input[name=CompanyName]').val('北方机械制造二厂')");

@@ -23,6 +23,8 @@ public class WarningRuleTests
     {
         var (page, errors) = await site.OpenStartPage();
         await site.OpenDialog(page, "#btnWarningRule", "#WarningRule .btnSave");
+        await page.ClickAsync("#ruleModal .modal-header .close");
+        await site.OpenDialog(page, "#btnWarningRule", "#WarningRule .btnSave");
 
         await page.ClickAsync(".btnSave");
         Assert.Equal("信息填写有误，请完善!", await site.LayerText(page));
