@@ -457,7 +457,7 @@ WriteLiteral("></script>\r\n<script>\r\n    layui.config({\r\n        base: \"/S
 "                parent.layer.close(index);\r\n" +
 "            },\r\n" +
 "            error: function () {\r\n" +
-"                console.log(\"请重新操作\");\r\n" +
+"                layer.msg(\"请重新操作\");\r\n" +
 "            }\r\n" +
 "        });\r\n" +
 "    }\r\n" +
@@ -528,7 +528,7 @@ WriteLiteral("></script>\r\n<script>\r\n    layui.config({\r\n        base: \"/S
 "                })\r\n" +
 "            },\r\n" +
 "            error: function () {\r\n" +
-"                console.log(\"分享error\");\r\n" +
+"                layer.msg(\"分享error\");\r\n" +
 "            }\r\n" +
 "        });\r\n" +
 "    }\r\n" +
