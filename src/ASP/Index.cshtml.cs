@@ -188,7 +188,7 @@ Write(Html.Partial("TableDesign.Search.Grid"));
 WriteLiteral("\r\n");
 
 
-WriteLiteral("<script>\r\n    var var_array = [\r\n        { \"field\": \"CompanyName\", \"mask\": \"<a data-url=\'/customer/ViewWindow?ids=\" + $.common.getCurrentSelectInfo().data.Id + \"&&callback=?\' class=\'editbutton\'>\" + $.common.getCurrentSelectInfo().data.CompanyName + \"</a>\" }\r\n        , { \"action\": \"NormalControl.Hide\", \"isHide\": true }\r\n    ];\r\n    Eldalor.firlel(var_array);\r\n</script>\r\n");
+WriteLiteral("<script>\r\n    var var_array = [\r\n        { \"field\": \"CompanyName\", \"mask\": \"<a data-url=\'/customer/ViewWindow?ids=\" + $.common.getCurrentSelectInfo().data.Id + \"&&callback=?\' class=\'editbutton\'>\" + $.common.getCurrentSelectInfo().data.CompanyName + \"</a>\" }\r\n        , { \"action\": \"NormalControl.Hide\", \"isHide\": true }\r\n    ];\r\n    Eldalor.applyGridSettings(var_array);\r\n</script>\r\n");
 
 
             
@@ -211,7 +211,7 @@ WriteLiteral("<script type=\"text/javascript\">\r\n    function BindCopyButton()
 
 #line default
 #line hidden
-WriteLiteral("\'</a>\" }\r\n            , {\"action\": \"NormalControl.Hide\",\"isHide\": true}\r\n        ];\r\n        Eldalor.firlel(var_array, function () {\r\n            if (window.pageinfo.docType == \'initialInventoryReceive\') {\r\n                $(\"input[name=\'InDocDateren\']\").removeAttr(\"name\");\r\n            }\r\n        });\r\n    });\r\n</script>\r\n");
+WriteLiteral("\'</a>\" }\r\n            , {\"action\": \"NormalControl.Hide\",\"isHide\": true}\r\n        ];\r\n        Eldalor.applyGridSettings(var_array, function () {\r\n            if (window.pageinfo.docType == \'initialInventoryReceive\') {\r\n                $(\"input[name=\'InDocDateren\']\").removeAttr(\"name\");\r\n            }\r\n        });\r\n    });\r\n</script>\r\n");
 
         }
     }

@@ -77,7 +77,7 @@ $.common = {
 var Eldalor = {
     // Each {field, mask}: every row's cell of the field shows the mask filled with the row's values.
     // Each {action, isHide}: hides or shows the elements of that data-action.
-    firlel: function (items, callback) {
+    applyGridSettings: function (items, callback) {
         $.each(items, function (i, item) {
             if (item.field) {
                 $(".grid-panel tbody tr").each(function () {
