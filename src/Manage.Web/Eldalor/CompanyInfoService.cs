@@ -50,7 +50,7 @@ namespace Eldalor.Framework.Infrastructure
         }
 
         /// <summary>The customer grid's definition: the name of its view and the columns it shows.</summary>
-        public GridDesign ConevrenceData()
+        public GridDesign GetGridDesign()
         {
             return new GridDesign
             {
